@@ -1,0 +1,10 @@
+using Volo.Abp.Settings;
+
+namespace QuaviNia.XTime.AIStudy.Settings;
+
+public class AIStudySettingDefinitionProvider : SettingDefinitionProvider
+{
+    public override void Define(ISettingDefinitionContext context)
+    {
+    }
+}
