@@ -1,0 +1,7 @@
+// Replacement for the maker's QuaviNia.XTime.Enum: the shared status.
+namespace QuaviNia.XTime.Enum;
+
+public enum Status
+{
+    Normal
+}
