@@ -29,7 +29,7 @@ public class FeatureDefinitionContext : IFeatureDefinitionContext
 
     public FeatureGroupDefinition AddGroup(string name, LocalizableString displayName = null)
     {
-        var group = new FeatureGroupDefinition(displayName);
+        var group = new FeatureGroupDefinition();
         Groups.Add(name, group);
         return group;
     }
@@ -37,10 +37,8 @@ public class FeatureDefinitionContext : IFeatureDefinitionContext
     public FeatureGroupDefinition GetGroupOrNull(string name) => Groups.GetValueOrDefault(name);
 }
 
-public class FeatureGroupDefinition(LocalizableString displayName)
+public class FeatureGroupDefinition
 {
-    public LocalizableString DisplayName { get; } = displayName;
-
     public List<FeatureDefinition> Features { get; } = new();
 
     public FeatureDefinition AddFeature(string name, string defaultValue = null, LocalizableString displayName = null,
