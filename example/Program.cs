@@ -10,7 +10,9 @@ using Volo.Abp.Data;
 using Volo.Abp.Features;
 
 // 宿主的部分：创建应用，交给模块注册的类去做各自的工作
-var services = AbpApplicationFactory.Create<AIStudyDomainModule>().ServiceProvider;
+var application = AbpApplicationFactory.Create<AIStudyDomainModule>();
+application.Initialize();
+var services = application.ServiceProvider;
 
 var featureContext = new FeatureDefinitionContext();
 foreach (var provider in services.GetServices<IFeatureDefinitionProvider>())

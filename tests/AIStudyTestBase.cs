@@ -16,7 +16,14 @@ namespace QuaviNia.XTime.AIStudy.DomainTests;
 /// </summary>
 public abstract class AIStudyTestBase
 {
-    private readonly IServiceProvider _services = AbpApplicationFactory.Create<AIStudyDomainModule>().ServiceProvider;
+    private readonly IServiceProvider _services;
+
+    protected AIStudyTestBase()
+    {
+        var application = AbpApplicationFactory.Create<AIStudyDomainModule>();
+        application.Initialize();
+        _services = application.ServiceProvider;
+    }
 
     protected T Get<T>() => _services.GetRequiredService<T>();
 

@@ -1,6 +1,7 @@
 // Stand-in for ABP (Volo.Abp): the application factory. It walks the [DependsOn] graph of the startup module and
 // registers, once per assembly, each class marked ITransientDependency or ISingletonDependency as itself and as
-// its interfaces; Microsoft.Extensions.DependencyInjection does the injection.
+// its interfaces; Microsoft.Extensions.DependencyInjection does the injection. As in ABP, the ServiceProvider is
+// built by Initialize().
 using System.Reflection;
 using Microsoft.Extensions.DependencyInjection;
 using Volo.Abp.DependencyInjection;
@@ -15,7 +16,7 @@ public static class AbpApplicationFactory
     {
         var services = new ServiceCollection();
         AddModule(typeof(TStartupModule), services, new HashSet<Assembly>());
-        return new AbpApplication(services.BuildServiceProvider());
+        return new AbpApplication(services);
     }
 
     private static void AddModule(Type moduleType, IServiceCollection services, HashSet<Assembly> assemblies)
@@ -48,7 +49,9 @@ public static class AbpApplicationFactory
     }
 }
 
-public class AbpApplication(IServiceProvider serviceProvider)
+public class AbpApplication(IServiceCollection services)
 {
-    public IServiceProvider ServiceProvider { get; } = serviceProvider;
+    public IServiceProvider ServiceProvider { get; private set; }
+
+    public void Initialize() => ServiceProvider = services.BuildServiceProvider();
 }
