@@ -59,9 +59,9 @@ public class UserTestCategoryStatisticsManager : DomainService
     /// <exception cref="DataNotExistsErrorException"></exception>
     public async Task SetCategoryId(UserTestCategoryStatistics model, Guid userId, Guid categoryId, int date)
     {
-        var exiting = await _userTestCategoryStatisticsRepository.FirstOrDefaultAsync(x =>
+        var existing = await _userTestCategoryStatisticsRepository.FirstOrDefaultAsync(x =>
             x.UserId == userId && x.CategoryId == categoryId && x.Date == date).ConfigureAwait(false);
-        if (exiting != null)
+        if (existing != null)
             throw new DataAlreadyExistsErrorException(nameof(categoryId));
         var category = await _categoriesRepository.FirstOrDefaultAsync(x => x.Id == categoryId).ConfigureAwait(false);
         if (category == null)

@@ -64,9 +64,9 @@ public class UserTestCategoryWeekStatisticsManager : DomainService
     public async Task SetCategoryId(UserTestCategoryWeekStatistics model, Guid userId, Guid categoryId,
         int startDate, int endDate,int week)
     {
-        var exiting = await _userTestCategoryWeekStatisticsRepository.FirstOrDefaultAsync(x =>
+        var existing = await _userTestCategoryWeekStatisticsRepository.FirstOrDefaultAsync(x =>
             x.UserId == userId && x.CategoryId == categoryId && x.Week == week).ConfigureAwait(false);
-        if (exiting != null)
+        if (existing != null)
             throw new DataAlreadyExistsErrorException(nameof(categoryId));
         var category = await _categoriesRepository.FirstOrDefaultAsync(x => x.Id == categoryId).ConfigureAwait(false);
         if (category == null)
